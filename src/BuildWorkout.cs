@@ -46,7 +46,7 @@ namespace xWorkout
             html = html + "<tbody>";
             html = html + "<tr align=\"left\" valign=\"top\">";
             html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" bgcolor=#0d4eb7 width=\"100%\">";
-            html = html + "<div style=\"margin: 0pt; text-align: center; text-indent: 0pt; line-height: 100%;>\"<span style=\"font-size: 12pt; color: rgb(255, 255, 255);\"><b>Weights</b></span></div>";
+            html = html + "<div style=\"margin: 0pt; text-align: center; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt; color: rgb(255, 255, 255);\"><b>Weights</b></span></div>";
             html = html + "</td></tr></tbody></table>";
 
             // The four column widths add up to 100%: 61 + 11 + 18 + 10.
