@@ -42,7 +42,7 @@ namespace xWorkout
             html = html + "<html><head><title>Trainingsite.example Workout</title></head>";
             html = html + "<body style = \"color: rgb(0, 0, 0); background-color: rgb(255, 255, 255);\">";
             html = html + "<div style=\"text-align: center;\"><h2>Trainingsite.example Workout</h2></div>";
-            html = html + "<table style=\"width: \"100%\"; height: 20px text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"1\">";
+            html = html + "<table style=\"width: 100%; height: 20px; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"1\">";
             html = html + "<tbody>";
             html = html + "<tr align=\"left\" valign=\"top\">";
             html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" bgcolor=#0d4eb7 width=\"100%\">";
@@ -50,7 +50,7 @@ namespace xWorkout
             html = html + "</td></tr></tbody></table>";
 
             // The four column widths add up to 100%: 61 + 11 + 18 + 10.
-            html = html + "<table style=\"width: \"100%\"; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"4\">";
+            html = html + "<table style=\"width: 100%; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"4\">";
             html = html + "<tbody><tr align=\"left\" valign=\"top\">";
             html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" bgcolor=\"#ffff99\" width=\"61%\">";
             html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\"><b>Exercise</b></span></div>";
@@ -81,7 +81,7 @@ namespace xWorkout
                         html = html + "<tr align=\"left\" valign=\"top\">";
                         html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" width=\"61%\">";
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
-                        html = html + e.Name;
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Name);
                         html = html + "</span></div>";
                         html = html + "</td>";
 
@@ -89,13 +89,13 @@ namespace xWorkout
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
                         // String concatenation converts the value with ToString. A null value
                         // yields an empty cell rather than an exception.
-                        html = html + e.Sets;
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Sets);
                         html = html + "</span></div>";
                         html = html + "</td>";
 
                         html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" width=\"18%\">";
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
-                        html = html + e.Reps;
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Reps);
                         html = html + "</span></div>";
                         html = html + "</td>";
 
@@ -115,7 +115,7 @@ namespace xWorkout
 
 
 
-            html = html + "<table style=\"width: \"100%\"; height: 20px; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"1\">";
+            html = html + "<table style=\"width: 100%; height: 20px; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"1\">";
             html = html + "<tbody><tr align=\"left\" valign=\"top\">";
             html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" bgcolor=\"#0d4eb7\" width=\"100%\">";
             html = html + "<div style=\"margin: 0pt; text-align: center; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt; color: rgb(255, 255, 255);\"><b>Cardio</b></span></div>";
@@ -127,7 +127,7 @@ namespace xWorkout
 
             // The cardio column widths also add up to 100%: 54 + 18 + 18 + 10. Both tables share
             // the 10% Done column so the sheets line up.
-            html = html + "<table style=\"width: \"100%\"; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"4\">";
+            html = html + "<table style=\"width: 100%; text-align: left; margin-left: auto; margin-right: auto;\" cellpadding=\"0\" cellspacing=\"0\" cols=\"4\">";
             html = html + "<tbody><tr align=\"left\" valign=\"top\">";
             html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" bgcolor=\"#ffff99\" width=\"54%\">";
             html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\"><b>Exercise</b></span></div>";
@@ -154,19 +154,19 @@ namespace xWorkout
                         html = html + "<tr align=\"left\" valign=\"top\">";
                         html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" width=\"54%\">";
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
-                        html = html + e.Name;
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Name);
                         html = html + "</span></div>";
                         html = html + "</td>";
 
                         html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" width=\"18%\">";
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
-                        html = html + e.Time;
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Time);
                         html = html + "</span></div>";
                         html = html + "</td>";
 
                         html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" width=\"18%\">";
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
-                        html = html + e.Intesity;
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Intesity);
                         html = html + "</span></div>";
                         html = html + "</td>";
 

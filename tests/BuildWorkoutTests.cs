@@ -18,7 +18,8 @@ namespace xWorkout.Tests
                 "1,Bench press,3,10",
                 "2,Rowing machine,,,20 min,Moderate",
                 "3,Stretching,1,1,5 min,Low",
-                "1,Squat,5,5" });
+                "1,Squat,5,5",
+                "1,Farmer's walk <heavy>,3,40 m" });
             ArrayList exercises = Program.ReadExercises(input);
             File.Delete(input);
 
@@ -37,6 +38,9 @@ namespace xWorkout.Tests
             Assert.True(html.IndexOf(">5<", squat) < cardio);
             Assert.True(html.IndexOf(">20 min<", rowing) < html.IndexOf(">Moderate<", rowing));
             Assert.DoesNotContain("Stretching", html);
+            Assert.Contains(">Farmer&#39;s walk &lt;heavy&gt;<", html);
+            Assert.DoesNotContain(": \"100%\"", html);
+            Assert.DoesNotContain("20px text", html);
         }
 
         [Fact]
