@@ -166,7 +166,7 @@ namespace xWorkout
 
                         html = html + "<td style=\"border: 1px solid black; padding-left: 7px; padding-right: 7px;\" width=\"18%\">";
                         html = html + "<div style=\"margin: 0pt; text-align: left; text-indent: 0pt; line-height: 100%;\"><span style=\"font-size: 12pt;\">";
-                        html = html + System.Net.WebUtility.HtmlEncode(e.Intesity);
+                        html = html + System.Net.WebUtility.HtmlEncode(e.Intensity);
                         html = html + "</span></div>";
                         html = html + "</td>";
 

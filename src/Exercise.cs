@@ -4,7 +4,7 @@ namespace xWorkout
 {
     /// <summary>
     /// One exercise of the workout. Type 1 is weights (Sets, Reps), Type 2 is cardio (Time,
-    /// Intesity); any other Type appears in neither table. Fields not given stay null.
+    /// Intensity); any other Type appears in neither table. Fields not given stay null.
     /// </summary>
     class Exercise
     {
@@ -13,6 +13,6 @@ namespace xWorkout
         public String Sets;
         public String Reps;
         public String Time;
-        public String Intesity;
+        public String Intensity;
     }
 }

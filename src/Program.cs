@@ -51,7 +51,7 @@ namespace xWorkout
                 e.Sets = Field(f, 2);
                 e.Reps = Field(f, 3);
                 e.Time = Field(f, 4);
-                e.Intesity = Field(f, 5);
+                e.Intensity = Field(f, 5);
                 exercises.Add(e);
             }
             return exercises;
